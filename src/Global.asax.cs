@@ -1,0 +1,17 @@
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+namespace BookStore2
+{
+    public class MvcApplication : System.Web.HttpApplication
+    {
+        /// <summary>
+        /// Routes must be registered here, before the first request is routed.
+        /// </summary>
+        protected void Application_Start()
+        {
+            AreaRegistration.RegisterAllAreas();
+            RouteConfig.RegisterRoutes(RouteTable.Routes);
+        }
+    }
+}
