@@ -1,0 +1,1 @@
+<%@ Application Inherits="BookStore2.MvcApplication" Language="C#" %>
