@@ -29,9 +29,9 @@ passed=0 failed=0
 check() {
     if "${@:2}"; then passed=$((passed + 1)); else failed=$((failed + 1)); echo "FAIL: $1"; fi
 }
-# page PATH [COOKIE_JAR]: the page's body, then its status code on the last line.
+# page PATH [COOKIE_JAR]: the page's body, then its status code and redirect URL on the last line.
 page() { curl -s -m 60 -b "${2:-/dev/null}" -c "${2:-/dev/null}" -w '\n%{http_code} %{redirect_url}' http://127.0.0.1:$port$1; }
-# books PAGE: the ids of the books that the page links to their detail, one line each, in order.
+# books PAGE: the ids of the books that the page links to their detail, in order, each followed by a space.
 books() { grep -o 'DetailProduct/[0-9]*"' <<< "$1" | tr -dc '0-9\n' | tr '\n' ' '; }
 has() { grep -q -- "$2" <<< "$1"; }
 ok() { has "$1" "^200 $"; }
