@@ -174,5 +174,13 @@ namespace BookStore2.Controllers
             }
             return RedirectToAction("Index");
         }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }
