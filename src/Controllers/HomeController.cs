@@ -26,66 +26,52 @@ namespace BookStore2.Controllers
         /// </summary>
         List<Book> _ListAllBooks()
         {
-            List<Book> listAllBook = new List<Book>();
-            var book1 = from pr in db.Books
-                        where pr.Status == true
-                        select pr;
-            listAllBook = book1.ToList();
-
-            return listAllBook;
+            var allBooks = from pr in db.Books
+                           where pr.Status == true
+                           select pr;
+            return allBooks.ToList();
         }
         List<Category> _ListAllCategory()
         {
-            List<Category> listCategory = new List<Category>();
-            var category = from c in db.Categories
-                           where c.Status == true
-                           select c;
-            listCategory = category.ToList();
-            return listCategory;
+            var categories = from c in db.Categories
+                             where c.Status == true
+                             select c;
+            return categories.ToList();
         }
         /// <summary>
         /// A book needs both Status and BestSeller true to appear here.
         /// </summary>
         List<Book> _ListBooksBestSeller()
         {
-            List<Book> listBooksBestSeller = new List<Book>();
             var booksBestSeller = from pr in db.Books
                                   where pr.Status == true && pr.BestSeller == true
                                   select pr;
-            listBooksBestSeller = booksBestSeller.ToList();
-            return listBooksBestSeller;
+            return booksBestSeller.ToList();
         }
         List<Book> _ListNewBooks()
         {
-            List<Book> listNewBooks = new List<Book>();
             var newBooks = from pr in db.Books
                            where pr.Status == true && pr.NewArrival == true
                            select pr;
-            listNewBooks = newBooks.ToList();
-            return listNewBooks;
+            return newBooks.ToList();
         }
         /// <summary>
         /// The join keeps only books whose category matches id; an unknown id gives an empty list.
         /// </summary>
         List<Book> _ListBooksByCategory(int id)
         {
-            List<Book> listBooksByCategory = new List<Book>();
             var booksByCategory = from cat in db.Categories
                                   from b in db.Books
                                   where cat.CategoryID == id && b.Categories.CategoryID == cat.CategoryID
                                   select b;
-            listBooksByCategory = booksByCategory.ToList();
-            return listBooksByCategory;
+            return booksByCategory.ToList();
         }
         /// <summary>
         /// Returns null when no book has this id.
         /// </summary>
         Book _ProductDetail(int id)
         {
-            var productById = db.Books.Where(b => b.BookID == id).FirstOrDefault();
-            Book productDetail = new Book();
-            productDetail = productById;
-            return productDetail;
+            return db.Books.Where(b => b.BookID == id).FirstOrDefault();
         }
         /// <summary>
         /// The Index view is shared by the list actions below; each fills the same two fields.
@@ -147,10 +133,8 @@ namespace BookStore2.Controllers
             {
                 foreach (var item in ss.ListOrder)
                 {
-                    Book b = new Book();
                     var bItem = db.Books.Where(exp => exp.BookID == item).FirstOrDefault();
-                    b = bItem;
-                    listBook.Add(b);
+                    listBook.Add(bItem);
                 }
             }
             model.ListBooks = listBook;
