@@ -133,8 +133,7 @@ namespace BookStore2.Controllers
             {
                 foreach (var item in ss.ListOrder)
                 {
-                    var bItem = db.Books.Where(exp => exp.BookID == item).FirstOrDefault();
-                    listBook.Add(bItem);
+                    listBook.Add(_ProductDetail(item));
                 }
             }
             model.ListBooks = listBook;
